@@ -44,7 +44,7 @@ public static class gameHost {
 		camera.tag = "MainCamera";
 		camera.transform.position = new Vector3(0, 2, -5);
 		camera.AddComponent<movingScript>().target = ball.transform;
-		fill(camera.AddComponent<cameraScript>());
+		fill(camera.AddComponent<cameraScript>()).ball = ball;
 		GameObject hole = new GameObject("hole");
 		hole.transform.position = new Vector3(0, 0, 12);
 		hole.AddComponent<SphereCollider>();

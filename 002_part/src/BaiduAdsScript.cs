@@ -11,6 +11,8 @@ public class BaiduAdsScript : MonoBehaviour {
      public delegate void AndroidJavaRunnable();
     // Use this for initialization  
     void Start () {  
+       // Kept across scene loads, so that mainMenu finds this clone and makes no other.
+       DontDestroyOnLoad(gameObject);
        mJc = new AndroidJavaClass("com.unity3d.player.UnityPlayer");  
        mJo = mJc.GetStatic<AndroidJavaObject>("currentActivity");
         if(mJo!=null){
