@@ -9,8 +9,8 @@ public 	class  cameraScript : MonoBehaviour {
 	public static bool gamePauseButton = false;
 	public static bool destroyMyBall = false;
 	public static bool instiatemyStuff = false;
-	public static float GameTime = 120;
-	public static float timeDelay = 1;
+	public static float GameTime;
+	public static float timeDelay;
 	public GameObject ball;
 	public GUISkin skin;
 	private Vector3 offset;
