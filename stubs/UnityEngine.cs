@@ -176,12 +176,16 @@ public static class Application {
 
 public struct Touch { public TouchPhase phase; }
 
-/// <summary>One finger or mouse: button 0, Escape, and the first touch, moved while the pointer moves.</summary>
+/// <summary>One finger on Android, else a mouse: button 0, Escape, and the finger as touch 0, moved while the pointer moves.</summary>
 public static class Input {
 	public static bool GetMouseButton(int button) { return Engine.held; }
 	public static bool GetMouseButtonUp(int button) { return Engine.released; }
 	public static bool GetKeyDown(KeyCode key) { return Engine.escape; }
-	public static Touch GetTouch(int index) { return new Touch { phase = Engine.mouseX != 0 ? TouchPhase.Moved : TouchPhase.Stationary }; }
+	public static int touchCount { get { return Application.platform == RuntimePlatform.Android && Engine.held ? 1 : 0; } }
+	public static Touch GetTouch(int index) {
+		if (index >= touchCount) throw new ArgumentException("Index out of bounds.");
+		return new Touch { phase = Engine.mouseX != 0 ? TouchPhase.Moved : TouchPhase.Stationary };
+	}
 	public static float GetAxis(string axisName) { return axisName == "Mouse X" ? Engine.mouseX : 0; }
 }
 

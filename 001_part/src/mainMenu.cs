@@ -34,11 +34,14 @@ public GameObject ads;
 		Instantiate(ads);
 		}
 		print ("youmi add show");
-		// The banner is shown two seconds after start rather than at once.
+		// The banner is shown two seconds after start rather than at once, unless the level grid,
+		// which keeps it hidden, is up by then.
 		Invoke("showads",2);
 	}
 	public	void  showads (){
+		if(ScreenNo!=1){
 		BaiduAdsScript. OnShowBannerButtonClick();
+		}
 	}
 	void  Awake (){
 		// A stored value of 0 means music on, so a fresh install with no key set starts with music
@@ -459,6 +462,7 @@ void   OnGUI ()
 					if(GUI.Button(new Rect(700,350,154,121),string.Empty,skin.customStyles[39]))
 							{
 						ScreenNo = 0;
+						BaiduAdsScript.OnShowBannerButtonClick();
 							}
 				}
 		

@@ -12,8 +12,8 @@ public 	Transform  target;
 void  Update () {
 		
 		if(Input.GetMouseButton(0) && !cameraScript.movment && !cameraScript.blockMyCurser){
-			// GetTouch(0) needs an active touch, so this path expects a touch device.
-			if(Input.GetTouch(0).phase == TouchPhase.Moved){
+			// GetTouch(0) needs an active touch; a mouse has none, and its "Mouse X" is 0 while it rests.
+			if(Input.touchCount == 0 || Input.GetTouch(0).phase == TouchPhase.Moved){
 				transform.RotateAround(target.position,Vector3.up,Input.GetAxis("Mouse X")*2);
 			}
 		}
