@@ -61,7 +61,7 @@ public 	class  cameraScript : MonoBehaviour {
 	}
 	void  OnGUI ()
 	{
-		Vector3 scale = new Vector3(((float)Screen.width) / shooterScript.ScreenWidth, (((float)Screen.height) / shooterScript.ScreenHeight ), 1);
+		Vector3 scale = new Vector3(Screen.width / shooterScript.ScreenWidth, (Screen.height / shooterScript.ScreenHeight ), 1);
 		GUI.matrix = Matrix4x4.TRS(Vector3.zero, Quaternion.identity, scale);
 		GUI.Label(new Rect(40,20,300,60),"Strokes: "+shooterScript.TotalStokes);
 		GUI.Label(new Rect(40,80,300,60),"Time: "+(int)GameTime);

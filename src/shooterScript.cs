@@ -47,7 +47,7 @@ public 	float  pressButtonForce = 1;
 	}
 	void  OnGUI ()
 	{
-		Vector3 scale = new Vector3(((float)Screen.width) / ScreenWidth, (((float)Screen.height) / ScreenHeight ), 1);
+		Vector3 scale = new Vector3(Screen.width / ScreenWidth, (Screen.height / ScreenHeight ), 1);
 		GUI.matrix = Matrix4x4.TRS(Vector3.zero, Quaternion.identity, scale);
 		
 		GUIStyle myStyle = new GUIStyle (GUI.skin.label);
