@@ -59,7 +59,7 @@ void   OnGUI ()
 				
 		// Layout is authored for 1280x800; on a 1920x1080 screen the scale is 1.5 by 1.35, so
 		// every Rect below is in design units.
-		Vector3 scale = new Vector3(Screen.width / 1280.0f, (Screen.height / 800.0f ), 1);
+		Vector3 scale = new Vector3(Screen.width / shooterScript.ScreenWidth, (Screen.height / shooterScript.ScreenHeight ), 1);
 		GUI.matrix = Matrix4x4.TRS(Vector3.zero, Quaternion.identity, scale);
 		// set the GUI matrix so that the GUI scales with the screen automatically.
 		GUIStyle myStyle = new GUIStyle (GUI.skin.label);

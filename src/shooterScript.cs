@@ -133,7 +133,7 @@ public 	float  pressButtonForce = 1;
 			if(rigidbody.velocity.magnitude != 0)
 				
 						{
-							rigidbody.velocity = new Vector3 (0, 0, 0);
+							rigidbody.velocity = Vector3.zero;
 			rigidbody.angularVelocity = Vector3.zero;
 			buttonRelease1 = false;
 			 buttonRelease2 = false;
