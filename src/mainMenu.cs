@@ -62,9 +62,6 @@ void   OnGUI ()
 		Vector3 scale = new Vector3(Screen.width / shooterScript.ScreenWidth, (Screen.height / shooterScript.ScreenHeight ), 1);
 		GUI.matrix = Matrix4x4.TRS(Vector3.zero, Quaternion.identity, scale);
 		// set the GUI matrix so that the GUI scales with the screen automatically.
-		GUIStyle myStyle = new GUIStyle (GUI.skin.label);
-		myStyle.normal.textColor = Color.grey;
-		myStyle.fontSize = 45;
 		// Several ScreenNo blocks can run in one pass: a button that changes ScreenNo mid-frame
 		// lets a later block draw in the same frame.
 		if (ScreenNo == 0) {

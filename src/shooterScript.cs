@@ -50,7 +50,6 @@ public 	float  pressButtonForce = 1;
 		Vector3 scale = new Vector3(Screen.width / ScreenWidth, (Screen.height / ScreenHeight ), 1);
 		GUI.matrix = Matrix4x4.TRS(Vector3.zero, Quaternion.identity, scale);
 		
-		GUIStyle myStyle = new GUIStyle (GUI.skin.label);
 		// The bar grows upward from y 575 by negative height; PressTime 5 gives 310/5*5 = 310
 		// units.
 		if (!cameraScript.gamePauseButton && nextLevel.loadNextLevel == 0 && cameraScript.GameTime >= 1) {
@@ -124,10 +123,9 @@ public 	float  pressButtonForce = 1;
 	}
 	void  Update ()
 	{
-		Vector3 point = rigidbody.velocity;
 		// Once a shot is live and speed falls to 1.3 or less, the ball is stopped dead and the
 		// next shot is allowed.
-		if(point.magnitude <=1.3 && once == true)
+		if(rigidbody.velocity.magnitude <=1.3 && once == true)
 		{	
 			// A ball already at zero speed is skipped, so the reset runs only once per shot.
 			if(rigidbody.velocity.magnitude != 0)

@@ -42,11 +42,6 @@ public struct Rect {
 	public override string ToString() { return string.Format("({0}, {1}, {2}, {3})", x, y, width, height); }
 }
 
-public struct Color {
-	public float r, g, b, a;
-	public static Color grey { get { return new Color { r = 0.5f, g = 0.5f, b = 0.5f, a = 1 }; } }
-}
-
 public class Object {
 	public string name;
 	public override string ToString() { return name; }
@@ -189,25 +184,17 @@ public static class Input {
 	public static float GetAxis(string axisName) { return axisName == "Mouse X" ? Engine.mouseX : 0; }
 }
 
-public class GUIStyleState { public Color textColor; }
-
 public class GUIStyle {
 	public string name;
-	public int fontSize;
-	public GUIStyleState normal = new GUIStyleState();
-	public GUIStyle() { }
-	public GUIStyle(GUIStyle other) { name = other.name; fontSize = other.fontSize; normal.textColor = other.normal.textColor; }
 }
 
 public class GUISkin : Object {
-	public GUIStyle label = new GUIStyle { name = "label" };
 	public GUIStyle[] customStyles = new GUIStyle[0];
 }
 
 /// <summary>Records what each frame draws; a button takes the pointer back through the matrix into design units.</summary>
 public static class GUI {
 	public static Matrix4x4 matrix = Matrix4x4.TRS(Vector3.zero, Quaternion.identity, new Vector3(1, 1, 1));
-	public static GUISkin skin = new GUISkin();
 
 	/// <summary>True in the frame the mouse is released inside it; the first such button uses the click up.</summary>
 	public static bool Button(Rect position, string text, GUIStyle style) {
