@@ -15,7 +15,7 @@ public 	const  float  ScreenWidth = 1280;
 public 	float  pressButtonForce = 1;
 	 public	Transform  pointArrow;  
 	 public	float  force;
-		private float minCheck = 5;
+		private float climbLimit = 5;
 		public float progreelengthh = 310;
 	public static float PressTime = 1.0f;
 	
@@ -64,7 +64,7 @@ public 	float  pressButtonForce = 1;
 				if(GUI.RepeatButton(new Rect(1000,540,241,239),string.Empty,skin.customStyles[0]) && !buttonRelease2)
 				{
 					buttonRelease1 = true;
-					if(PressTime <= minCheck)
+					if(PressTime <= climbLimit)
 					{
 						PressTime += Time.deltaTime+ 0.1f;
 						pressButtonForce = PressTime;
@@ -73,12 +73,12 @@ public 	float  pressButtonForce = 1;
 					else{
 					// Reaching 5 flips the direction so the power starts falling.
 					if(PressTime >= 5){
-							minCheck = 0;
+							climbLimit = 0;
 					}
 					PressTime-=Time.deltaTime+0.1f;
 					// Falling to 1 flips it again so the power climbs once more.
 					if(PressTime <= 1){
-						minCheck = 5;
+						climbLimit = 5;
 					}
 					
 					pressButtonForce = PressTime;
